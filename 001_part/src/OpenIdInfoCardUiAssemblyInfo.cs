@@ -1,3 +1,11 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion(OpenIdInfoCardUiAssemblyInfo.AssemblyVersion)]
+[assembly: AssemblyFileVersion(OpenIdInfoCardUiAssemblyInfo.AssemblyFileVersion)]
+[assembly: AssemblyInformationalVersion(OpenIdInfoCardUiAssemblyInfo.AssemblyInformationalVersion)]
+[assembly: AssemblyTitle(OpenIdInfoCardUiAssemblyInfo.AssemblyTitle)]
+[assembly: AssemblyProduct(OpenIdInfoCardUiAssemblyInfo.AssemblyProduct)]
+
 internal sealed class OpenIdInfoCardUiAssemblyInfo {
     internal const string AssemblyVersion = "4.3";
     internal const string AssemblyFileVersion = "4.3.1.13153";

@@ -1,3 +1,11 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion(OpenIdUiAssemblyInfo.AssemblyVersion)]
+[assembly: AssemblyFileVersion(OpenIdUiAssemblyInfo.AssemblyFileVersion)]
+[assembly: AssemblyInformationalVersion(OpenIdUiAssemblyInfo.AssemblyInformationalVersion)]
+[assembly: AssemblyTitle(OpenIdUiAssemblyInfo.AssemblyTitle)]
+[assembly: AssemblyProduct(OpenIdUiAssemblyInfo.AssemblyProduct)]
+
 internal sealed class OpenIdUiAssemblyInfo {
     internal const string AssemblyVersion = "4.3";
     internal const string AssemblyFileVersion = "4.3.1.13153";

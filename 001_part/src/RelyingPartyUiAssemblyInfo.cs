@@ -1,3 +1,11 @@
+using System.Reflection;
+
+[assembly: AssemblyVersion(RelyingPartyUiAssemblyInfo.AssemblyVersion)]
+[assembly: AssemblyFileVersion(RelyingPartyUiAssemblyInfo.AssemblyFileVersion)]
+[assembly: AssemblyInformationalVersion(RelyingPartyUiAssemblyInfo.AssemblyInformationalVersion)]
+[assembly: AssemblyTitle(RelyingPartyUiAssemblyInfo.AssemblyTitle)]
+[assembly: AssemblyProduct(RelyingPartyUiAssemblyInfo.AssemblyProduct)]
+
 internal sealed class RelyingPartyUiAssemblyInfo {
     internal const string AssemblyVersion = "4.3";
     internal const string AssemblyFileVersion = "4.3.1.13153";
