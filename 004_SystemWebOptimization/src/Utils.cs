@@ -93,7 +93,7 @@ namespace System.Web.Optimization
             }
             else
             {
-                path = path.Substring(0, path.LastIndexOf(@"\") + 1);
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
             return path;
         }
