@@ -1,0 +1,1 @@
+document.title += " (app 1.10.0)";
