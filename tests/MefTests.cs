@@ -71,6 +71,19 @@ public class MvcApplication : MarshalByRefObject
         return ((PlainController)Create("Plain")).Greeter == _container.GetExportedValue<Greeter>();
     }
 
+    public int MissingStatus()
+    {
+        try
+        {
+            Create("Missing");
+        }
+        catch (HttpException e)
+        {
+            return e.GetHttpCode();
+        }
+        return 200;
+    }
+
     public void CreateWithTwoExports()
     {
         _container.ComposeExportedValue(new ExportedController());
@@ -86,6 +99,7 @@ public class MefTests
         var application = AspNetHost.Create<MvcApplication>();
         Assert.True(application.ExportedComesFromTheContainer());
         Assert.True(application.OtherHasItsImportsFilled());
+        Assert.Equal(404, application.MissingStatus());
         Assert.Throws<InvalidOperationException>(() => application.CreateWithTwoExports());
     }
 

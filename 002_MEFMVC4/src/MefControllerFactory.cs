@@ -18,8 +18,9 @@ namespace MEF.MVC4
         /// </summary>
         protected override IController GetControllerInstance(RequestContext requestContext, System.Type controllerType)
         {
-            // Throws when more than one export matches the controller type.
-            var export = _compositionContainer.GetExports(controllerType, null, null).SingleOrDefault();
+            // Throws when more than one export matches the controller type. An unknown controller
+            // (null type) goes to the base factory, which reports it as not found (404).
+            var export = controllerType == null ? null : _compositionContainer.GetExports(controllerType, null, null).SingleOrDefault();
             IController res;
             if (export != null)
             {
@@ -28,8 +29,7 @@ namespace MEF.MVC4
             else
             {
                 res = base.GetControllerInstance(requestContext, controllerType);
-                // Fills the new controller's imports; a null controller here would fail before
-                // routing reports it.
+                // Fills the new controller's imports.
                 _compositionContainer.ComposeParts(res);
             }
             return res;
