@@ -213,7 +213,7 @@ namespace System.Web.Optimization
                     foreach (FileInfo item in fileNames.ToList())
                     {
                         //parse fileName
-                        Match reg = Regex.Match(item.Name, strRegEx);
+                        Match reg = Regex.Match(item.Name, strRegEx, RegexOptions.IgnoreCase);
                         if (reg.Success)
                         {
                             //比较
