@@ -1,5 +1,5 @@
 // Stand-in for System.Web.Optimization, which no registry here serves: only the members that
-// 004_SystemWebOptimization calls. Bundles are registered and their URLs carry a hash of their
+// SystemWebOptimization calls. Bundles are registered and their URLs carry a hash of their
 // files; nothing is minified or served.
 using System.Collections.Generic;
 using System.IO;
