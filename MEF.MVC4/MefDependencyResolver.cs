@@ -44,7 +44,7 @@ namespace MEF.MVC4
             return services;
         }
         #endregion
-        #region
+        #region IDisposable Members
         /// <summary>
         /// Left empty so ending a request does not dispose the shared container.
         /// </summary>

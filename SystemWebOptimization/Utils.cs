@@ -105,13 +105,13 @@ namespace System.Web.Optimization
         /// <returns></returns>
         internal static string MD5(string value)
         {
-            byte[] strarr = Encoding.Default.GetBytes(value);
-            strarr = new MD5CryptoServiceProvider().ComputeHash(strarr);
+            byte[] bytes = Encoding.Default.GetBytes(value);
+            bytes = new MD5CryptoServiceProvider().ComputeHash(bytes);
             string md5 = @"";
-            for (int i = 0; i < strarr.Length; i++)
+            for (int i = 0; i < bytes.Length; i++)
             {
                 // Each byte is padded to two hex digits so the hash is always 32 characters.
-                md5 += strarr[i].ToString("x").PadLeft(2, '0');
+                md5 += bytes[i].ToString("x").PadLeft(2, '0');
             }
             return md5;
         }
@@ -137,8 +137,8 @@ namespace System.Web.Optimization
             if (htmlAttributes != null)
             {
                 string strs = null;
-                RouteValueDictionary su = new RouteValueDictionary(htmlAttributes);
-                foreach (KeyValuePair<string, object> kw in su)
+                RouteValueDictionary attributes = new RouteValueDictionary(htmlAttributes);
+                foreach (KeyValuePair<string, object> kw in attributes)
                 {
                     // Values are formatted with their ToString; a null value writes an empty
                     // attribute value.
@@ -198,31 +198,31 @@ namespace System.Web.Optimization
                 //匹配规则
                 Regex regEx = BuildRegex(fileName);
                 //获取指定目录下符合规则的文件
-                var fileNames = dir.GetFiles("*" + GetFileExtName(path), SearchOption.TopDirectoryOnly)
+                var files = dir.GetFiles("*" + GetFileExtName(path), SearchOption.TopDirectoryOnly)
                     .Where(p => regEx.IsMatch(p.Name));
 
                 //判断
-                if (fileNames.Count() > 0)
+                if (files.Count() > 0)
                 {
                     FileInfo fileInfo = null;
-                    Version initVersion = null, curVersion;
+                    Version newestVersion = null, curVersion;
                     // This second pattern is not escaped, so dots in the name match any character;
                     // candidates were already filtered by the strict pattern.
                     string strRegEx = fileName.Replace("{version}", reg_version);
 
-                    foreach (FileInfo item in fileNames.ToList())
+                    foreach (FileInfo item in files.ToList())
                     {
                         //parse fileName
-                        Match reg = Regex.Match(item.Name, strRegEx, RegexOptions.IgnoreCase);
-                        if (reg.Success)
+                        Match match = Regex.Match(item.Name, strRegEx, RegexOptions.IgnoreCase);
+                        if (match.Success)
                         {
                             //比较
-                            string version = reg.Groups["version"].Value;
+                            string version = match.Groups["version"].Value;
                             // Versions compare numerically, so "1.10.0" beats "1.9.1"; with ">="
                             // the later of equal versions in enumeration order wins.
-                            if (Version.TryParse(version, out curVersion) && (initVersion == null || curVersion >= initVersion))
+                            if (Version.TryParse(version, out curVersion) && (newestVersion == null || curVersion >= newestVersion))
                             {
-                                initVersion = curVersion;
+                                newestVersion = curVersion;
                                 fileInfo = item;
                             }
                         }
